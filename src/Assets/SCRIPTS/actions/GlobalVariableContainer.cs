@@ -13,14 +13,14 @@ public class GlobalVariableContainer : MonoBehaviour {
 		print(Application.loadedLevel);
 		currentSceneIndex = Application.loadedLevel;
 		nextSceneIndex = Application.loadedLevel;
-		StartCoroutine (SomeCollection ());
+		StartCoroutine (ChangeScene ());
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	}
 	
-	IEnumerator SomeCollection()
+	IEnumerator ChangeScene()
 	{
 		yield return new WaitForSeconds(tempo);
 		while(nextSceneIndex == currentSceneIndex)
