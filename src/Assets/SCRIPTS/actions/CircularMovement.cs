@@ -9,11 +9,11 @@ public class CircularMovement : MonoBehaviour {
 
 	private float radius = 3f;
 
-	private float activitySpeed = 5f;
+	private float moveInterval = 5f;
 
 	// Use this for initialization
 	void Start () {
-		InvokeRepeating ("UpdatePosition", 1f, activitySpeed);
+		InvokeRepeating ("UpdatePosition", 1f, moveInterval);
 	}
 	
 	void UpdatePosition () {
